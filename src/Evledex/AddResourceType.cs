@@ -1,0 +1,5 @@
+public enum AddResourceType
+{
+    RedBag,
+    Video,
+}

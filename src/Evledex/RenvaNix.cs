@@ -35,6 +35,8 @@ public class AdPayCallback : MonoBehaviour
     public void CheckADFree(int payID)
     {
         PlayerPrefs.SetInt("NoAds", 1);
+        if (callback != null)
+            callback();
     }
 }
 

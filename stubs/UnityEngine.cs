@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine), which can't be had here: the members that RenvaNix.cs calls,
+// Stand-in for the Unity engine (UnityEngine), which can't be had here: the members that Evledex4Unity.cs calls,
 // plus the host's side that Unity's player loop would do (MonoBehaviour.RunFrame, Input.SetTouch).
 using System;
 using System.Collections;

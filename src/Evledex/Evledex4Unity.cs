@@ -57,7 +57,7 @@ public class Evledex4Unity
         }
     }
 
-    private readonly string AdndroidAdPackageName = "com.ixlenex.AcadeAnkle";
+    private readonly string AndroidAdClassName = "com.ixlenex.AcadeAnkle";
 
     private readonly string UnityPlayerName = "com.unity3d.player.UnityPlayer";
     private readonly string AndroidPayClassName = "buycoms.quavevel.BuyAnkleAcademic";
@@ -70,7 +70,7 @@ public class Evledex4Unity
     private void Init()
     {
         if (mAndroidAdClass == null)
-            mAndroidAdClass = new AndroidJavaClass(AdndroidAdPackageName);
+            mAndroidAdClass = new AndroidJavaClass(AndroidAdClassName);
         if (mAndroidPayClass == null)
             mAndroidPayClass = new AndroidJavaClass(AndroidPayClassName);
 

@@ -543,21 +543,21 @@ public class AdVedioCallBack : MonoBehaviour
 
 	public void ShowGetGunIcon()
 	{
-        int whh = 744;
-        int hgt = 414;
+        int iconWidth = 744;
+        int iconHeight = 414;
         if (WeaponDataManager.instance.IsNoHaveGunById(1106))
         {
-            Evledex4Unity.Instance.ShowVideoIcon("p200"+ freeGun0State+ "_pop", "20", 50, 50, whh, hgt, false);
+            Evledex4Unity.Instance.ShowVideoIcon("p200"+ freeGun0State+ "_pop", "20", 50, 50, iconWidth, iconHeight, false);
             SetCallback(VideoReward_Gun0);
         }
         else if (WeaponDataManager.instance.IsNoHaveGunById(1207))
         {
-            Evledex4Unity.Instance.ShowVideoIcon("p200" + freeGun1State + "_pop1", "20", 50, 50, whh, hgt, false);
+            Evledex4Unity.Instance.ShowVideoIcon("p200" + freeGun1State + "_pop1", "20", 50, 50, iconWidth, iconHeight, false);
             SetCallback(VideoReward_Gun1);
         }
         else if (WeaponDataManager.instance.IsNoHaveGunById(1307))
         {
-            Evledex4Unity.Instance.ShowVideoIcon("p200" + freeGun2State + "_pop2", "20", 50, 50, whh, hgt, false);
+            Evledex4Unity.Instance.ShowVideoIcon("p200" + freeGun2State + "_pop2", "20", 50, 50, iconWidth, iconHeight, false);
             SetCallback(VideoReward_Gun2);
         }
     }

@@ -636,8 +636,7 @@ public class AdVedioCallBack : MonoBehaviour
 	public void VideoReward_Gold()
     {
         var numGot = 5000;
-        var m_PlayerData = PlayerDataManager.GetInstance();
-        m_PlayerData.MoneyChange(numGot);
+        PlayerDataManager.GetInstance().MoneyChange(numGot);
 
         string string_To_Display = "Get " + numGot + " gold.";
         Evledex4Unity.Instance.Toast(string_To_Display);
